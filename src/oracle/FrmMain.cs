@@ -78,6 +78,7 @@ namespace oracle {
             dlg.Multiselect = true;
             if (dlg.ShowDialog() != DialogResult.OK) return;
             //初始化文件列表
+            totalFileSize = 0;
             ltData.Clear();
             dataFiles = new List<string>();
             dataFiles.AddRange(dlg.FileNames);
@@ -115,7 +116,7 @@ namespace oracle {
             pbar.Maximum = 100;
             IsLoaded = false;
             //开始文件检索
-            if (IsRecordcount) {
+            if (IsRecordcount || IsLoadMemery) {
                 txtResult.AppendText("正在计算数据记录总量，请耐心等待...\r\n");
                 thOpen = new Thread(thFileRecodeCount);
                 thOpen.Priority = ThreadPriority.Highest;
@@ -202,6 +203,7 @@ namespace oracle {
             labStatus.Text = totalFileSize + "条";
             string r = "文件数量：" + dataFiles.Count + "个";
             if (IsRecordcount) r = r + "\r\n数据总量：" + totalFileSize + "条";
+            txtResult.AppendText(r + "\r\n");
         }
 
         // 检索按钮事件
@@ -307,16 +309,17 @@ namespace oracle {
                 }
             }
             else {
+                long seekPercent = fileSeek;
                 foreach (string r in dataFiles) {
                     FileInfo f = new FileInfo(r);
                     FileStream fileStream = File.OpenRead(r);
                     totalFileSize = f.Length;
                     //根据文件定位处理读取流
                     if (IsFileSeek) {
-                        // On entry fileSeek still holds the percentage from numUp (0 to 100), and
-                        // this turns it into a byte offset. For example, a 1,000,000-byte file at
+                        // seekPercent holds the percentage from numUp (0 to 100), and this turns it
+                        // into a byte offset in each file. For example, a 1,000,000-byte file at
                         // 25 gives 250,000.
-                        fileSeek = (long)(f.Length * fileSeek / 100f);
+                        fileSeek = (long)(f.Length * seekPercent / 100f);
                         fileStream.Seek(fileSeek, SeekOrigin.Begin);
                     }
                     else fileSeek = 0;
@@ -353,6 +356,15 @@ namespace oracle {
                     res = true;
                     string[] words = keywordList[i];
                     for (int j = 0; j < words.Length; j++) {
+                        // A variable term matches a line that holds one of its values, the first
+                        // term at the very start of the line.
+                        if (slKeyword.ContainsKey(words[j])) {
+                            if (!CheckVariable(r, words[j], j == 0)) {
+                                res = false;
+                                break;
+                            }
+                            continue;
+                        }
                         // A line shorter than a term can never match it, and this check also keeps
                         // the prefix loop below from indexing past the end of the line.
                         if (r.Length >= words[j].Length) {//分段处理
@@ -397,7 +409,7 @@ namespace oracle {
                     res = true;
                     string[] words = keywordList[i];
                     foreach (string w in words) {
-                        if (!r.Contains(w)) {
+                        if (slKeyword.ContainsKey(w) ? !CheckVariable(r, w, false) : !r.Contains(w)) {
                             res = false;
                             break;
                         }
@@ -414,6 +426,14 @@ namespace oracle {
             }
         }
 
+        //变量关键词：行中含有变量的任一取值即匹配
+        private bool CheckVariable(string r, string w, bool first) {
+            foreach (string v in slKeyword[w]) {
+                if (first ? r.StartsWith(v, StringComparison.Ordinal) : r.Contains(v)) return true;
+            }
+            return false;
+        }
+
         //找到记录后，进行结果处理
         private void SearchFound(string r, long seek, long length) {
             findCount++;
@@ -426,7 +446,7 @@ namespace oracle {
             if (IsResultVisual) {
                 this.Invoke(new NewDataHandler(newData), r);
             }
-            if (IsOutputTxt) resultList.Add(r);
+            if (IsOutputTxt || !IsResultVisual) resultList.Add(r);
         }
 
         //完成记录检索动作
@@ -445,7 +465,8 @@ namespace oracle {
                 r = string.Format("查询结果：{0}条\r\n所耗时间：{1}秒\r\n导出数据：{2}\r\n\r\n", findCount, eTime.TotalSeconds, fileName);
             }
             else {
-                // Without export, collected results are written to the box only now.
+                // Without export, results collected with live output off are written to the box
+                // only now.
                 foreach (string str in resultList) {
                     txtResult.AppendText(str + "\r\n");
                 }
@@ -486,9 +507,10 @@ namespace oracle {
             eTime = DateTime.Now - sTime;
             if (totalFileSize > 0) {
                 // Progress is the share of bytes passed in the current file. For example, 500 of
-                // 2,000 bytes gives 25.
+                // 2,000 bytes gives 25. fileSeek passes the file's length at its end, so the value
+                // is held at the bar's maximum.
                 bfb = (int)(100f * fileSeek / totalFileSize);
-                pbar.Value = (int)bfb;
+                pbar.Value = (int)Math.Min(bfb, pbar.Maximum);
             }
             //如果是读取线程
             if (thOpen != null && thOpen.IsAlive) {
@@ -546,6 +568,7 @@ namespace oracle {
             dlg.ShowNewFolderButton = false;
             if (dlg.ShowDialog() != DialogResult.OK) return;
             //样本数据文件
+            ltData.Clear();
             dataFiles = new List<string>();
             //扫描目录，获取文件
             ScanFiles(dlg.SelectedPath, ".txt.sql.csv");
