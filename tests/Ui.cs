@@ -40,10 +40,6 @@ namespace oracle.Tests {
             return (T)Field(o, name).GetValue(o);
         }
 
-        public static void Set(object o, string name, object value) {
-            Field(o, name).SetValue(o, value);
-        }
-
         public static void Click(object form, string control) {
             object c = Get<object>(form, control);
             if (c is Button) ((Button)c).PerformClick();
