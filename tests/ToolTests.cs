@@ -115,17 +115,18 @@ namespace oracle.Tests {
 
         [Fact]
         public void XlsToText_WritesACsvBesideEachWorkbook() {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "two-sheets.xls"), Path.Combine(dir, "book.xls"));
-            Write("book.txt", "old");
-            Write("broken.xls", "no workbook");
+            string books = Directory.CreateDirectory(Path.Combine(dir, "Books")).FullName;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "two-sheets.xls"), Path.Combine(books, "book.xls"));
+            Write("Books/book.txt", "old");
+            Write("Books/broken.xls", "no workbook");
             for (int run = 1; run <= 2; run++) {
-                Ui.Answer(Ui.Folder(dir));
+                Ui.Answer(Ui.Folder(books));
                 Ui.Click(main, "btnXlsToTxt");
                 Ui.Wait(() => Regex.Matches(Result(), "全部导出完成！").Count == run);
             }
-            Assert.Equal(new[] { "name,age", "zhangsan,30", "lisi,", "beijing,shanghai" }, File.ReadAllLines(Path.Combine(dir, "book.csv")));
-            Assert.False(File.Exists(Path.Combine(dir, "book.txt")));
-            Assert.False(File.Exists(Path.Combine(dir, "broken.csv")));
+            Assert.Equal(new[] { "name,age", "zhangsan,30", "lisi,", "beijing,shanghai" }, File.ReadAllLines(Path.Combine(books, "book.csv")));
+            Assert.False(File.Exists(Path.Combine(books, "book.txt")));
+            Assert.False(File.Exists(Path.Combine(books, "broken.csv")));
             string log = Result();
             Assert.Contains("book.xls...成功导出", log);
             Assert.Contains("book.xls...跳过", log);

@@ -808,10 +808,10 @@ namespace oracle {
         private void thXlsToTxt(object obj) {
             string file = (string)obj;
             try {
-                // Output paths are derived from the lower-cased source path. A file that already
+                // Output paths are the source path with its extension swapped. A file that already
                 // has a CSV is skipped, while an old TXT is deleted.
-                string csvFile = file.ToLower().Replace(".xls", ".csv");
-                string txtFile = file.ToLower().Replace(".xls", ".txt");
+                string csvFile = Path.ChangeExtension(file, ".csv");
+                string txtFile = Path.ChangeExtension(file, ".txt");
                 if (File.Exists(txtFile)) {
                     Log("正在加载：" + file + "...删除");
                     File.Delete(txtFile);
