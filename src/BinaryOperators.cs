@@ -142,9 +142,7 @@ public partial class BinaryOperators
                 float leftValue = leftOperand.ToSingle();
                 StackValue rightOperand = unsigned ? right.ToUnsigned() : right;
                 float rightValue = rightOperand.ToSingle();
-                // The product of two singles is returned as a DoubleValue, unlike the other
-                // single-precision operations here.
-                return new DoubleValue(leftValue * rightValue);
+                return new SingleValue(leftValue * rightValue);
             }
             case TypeCode.Double:
             {
@@ -226,9 +224,7 @@ public partial class BinaryOperators
 
     private StackValue Remainder(StackValue left, StackValue right, bool unsigned)
     {
-        // Only the left operand's type code picks the branch, so the right operand is converted to
-        // that width whatever its own type.
-        switch (left.GetTypeCode())
+        switch (GetCommonTypeCode(left, right))
         {
             case TypeCode.Int32:
                 if (unsigned)
@@ -258,6 +254,22 @@ public partial class BinaryOperators
                     long rightValue = right.ToInt642();
                     return new Int64Value(leftValue % rightValue);
                 }
+            case TypeCode.Single:
+            {
+                StackValue leftOperand = unsigned ? left.ToUnsigned() : left;
+                float leftValue = leftOperand.ToSingle();
+                StackValue rightOperand = unsigned ? right.ToUnsigned() : right;
+                float rightValue = rightOperand.ToSingle();
+                return new SingleValue(leftValue % rightValue);
+            }
+            case TypeCode.Double:
+            {
+                StackValue leftOperand = unsigned ? left.ToUnsigned() : left;
+                double leftValue = leftOperand.ToDouble();
+                StackValue rightOperand = unsigned ? right.ToUnsigned() : right;
+                double rightValue = rightOperand.ToDouble();
+                return new DoubleValue(leftValue % rightValue);
+            }
             default:
                 throw new InvalidOperationException();
         }

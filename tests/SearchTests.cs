@@ -44,6 +44,8 @@ namespace oracle.Tests {
             Assert.Contains("查询结果：1条", text);
             ToolStripProgressBar pbar = Ui.Get<ToolStripProgressBar>(main, "pbar");
             Assert.Equal(pbar.Maximum, pbar.Value);
+            // The search has closed the file (Mono keeps share modes within the process).
+            File.Open(Path.Combine(dir, "data.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Fact]
@@ -84,11 +86,16 @@ namespace oracle.Tests {
         [Fact]
         public void ExportWritesTheHitsToTheExportFolder() {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "！导出的数据", "zhangsan.txt");
+            string date = Path.Combine(Path.GetDirectoryName(file), "2020_01.txt");
             File.Delete(file);
-            Start("beijing zhangsan", "shanghai lisi", "guangzhou zhangsan");
+            File.Delete(date);
+            Start("beijing zhangsan", "shanghai lisi", "guangzhou zhangsan 2020/01");
             Check("cboxOutputTxt");
             Assert.Contains("导出数据：", Search("zhangsan"));
-            Assert.Equal(new[] { "beijing zhangsan", "guangzhou zhangsan" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "beijing zhangsan", "guangzhou zhangsan 2020/01" }, File.ReadAllLines(file));
+            // '/' cannot stand in a file name here, as '|' cannot on Windows.
+            Search("2020/01");
+            Assert.Equal(new[] { "guangzhou zhangsan 2020/01" }, File.ReadAllLines(date));
         }
 
         [Fact]
@@ -103,6 +110,9 @@ namespace oracle.Tests {
             Ui.Click(main, "btnClear");
             Check("cboxFirstWord");
             Assert.Equal(new[] { "beijing zhangsan", "shanghai zhangsan" }, Hits(Search("{city:north} zhangsan")));
+            // Without a param every value counts.
+            Ui.Click(main, "btnClear");
+            Assert.Equal(new[] { "关键词中的变量【city】有3记录加载...", "shanghai lisi" }, Hits(Search("{city} lisi")));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -53,13 +54,25 @@ namespace oracle.Tests {
         [Fact]
         public void Dedupe_WritesTheFileWithoutRepeatedLinesBesideIt() {
             string file = Write("dup.txt", "beijing", " beijing", "shanghai", "beijing", "guangzhou");
-            Ui.Answer(Ui.Box(), Ui.Files(file), Ui.Box(DialogResult.Yes), Ui.Box());
+            // A temporary file that an interrupted run left, then a second run on the same file.
+            Write("dup_(去重复).txt", "stale");
+            string output = Path.Combine(dir, "dup_[3条].txt");
+            for (int run = 0; run < 2; run++) {
+                Ui.Answer(Ui.Box(), Ui.Files(file), Ui.Box(DialogResult.Yes), Ui.Box());
+                Ui.Click(main, "btnDataRepeat");
+                Ui.AssertAnswered();
+                Assert.Equal(new[] { "beijing", "shanghai", "guangzhou" }, File.ReadAllLines(output));
+                Assert.Contains("文件路径：" + output + "【当前数量:3，去重数量：2】", Result());
+                Assert.Equal(new[] { "dup.txt", "dup_[3条].txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            }
+            // A file without extension, in the encoding chosen in the box (no byte order mark).
+            string utf16 = Path.Combine(dir, "utf16");
+            File.WriteAllLines(utf16, new[] { "beijing", "beijing", "shanghai" }, new UnicodeEncoding(false, false));
+            Ui.Get<ComboBox>(main, "cboxCode").SelectedIndex = 2;
+            Ui.Answer(Ui.Box(), Ui.Files(utf16), Ui.Box(DialogResult.Yes), Ui.Box());
             Ui.Click(main, "btnDataRepeat");
             Ui.AssertAnswered();
-            string output = Path.Combine(dir, "dup_[3条].txt");
-            Assert.Equal(new[] { "beijing", "shanghai", "guangzhou" }, File.ReadAllLines(output));
-            Assert.Contains("文件路径：" + output + "【当前数量:3，去重数量：2】", Result());
-            Assert.Equal(new[] { "dup.txt", "dup_[3条].txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "beijing", "shanghai" }, File.ReadAllLines(Path.Combine(dir, "utf16_[2条]")));
         }
 
         [Fact]

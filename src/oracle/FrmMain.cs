@@ -238,17 +238,18 @@ namespace oracle {
                 //判断字典值中是否有当前变量
                 if (!slKeyword.ContainsKey("{" + m.Groups[1].Value + "}")) {
                     // A variable is written as {name:param}. Its values come from var\name.txt,
-                    // taking the second comma field of every line that contains param.
+                    // taking the second comma field of every line that contains param; {name}
+                    // without a param takes every line that has a second field.
                     string[] vs = m.Groups[1].Value.Split(':');
                     string varExt = AppPath + "\\var\\" + vs[0] + ".txt";
-                    string varParam = vs[1];
+                    string varParam = vs.Length > 1 ? vs[1] : "";
                     if (!File.Exists(varExt)) {//是否存在文件
                         Log("关键词中的变量【" + vs[0] + "】不存在！");
                         continue;
                     }
                     List<string> ll = new List<string>();
                     foreach (string str in File.ReadLines(varExt)) {
-                        if (str.Contains(varParam)) ll.Add(str.Split(',')[1]);
+                        if (str.Contains(varParam) && str.Contains(',')) ll.Add(str.Split(',')[1]);
                     }
                     // An empty result is not cached, so the file is read again on the next search.
                     if (ll.Count > 0) {
@@ -342,6 +343,7 @@ namespace oracle {
                         // of file.
                         fileSeek++;
                     } while (line != null);
+                    sr.Close();
                 }
             }
             // Search runs on a worker thread, so the finish step is marshalled to the UI thread.
@@ -454,9 +456,10 @@ namespace oracle {
             eTime = DateTime.Now - sTime;
             string r;
             if (IsOutputTxt) {
-                // The export file is named after the keyword text, so a keyword with the same text
-                // overwrites the earlier file.
-                string fileName = OutputPath + txtKeyword.Text + ".txt";
+                // The export file is named after the keyword text, each character that a file name
+                // cannot hold (such as '|' on Windows) turned into '_', so a keyword with the same
+                // text overwrites the earlier file.
+                string fileName = OutputPath + string.Join("_", txtKeyword.Text.Split(Path.GetInvalidFileNameChars())) + ".txt";
                 StreamWriter sw = new StreamWriter(fileName);
                 foreach (string str in resultList) {
                     sw.WriteLine(str);
@@ -585,7 +588,7 @@ namespace oracle {
                 for (int fIndex = 0; fIndex < files.Length; fIndex++) {
                     var file = files[fIndex];
                     //判断文件扩展名
-                    if (!exts.Contains(file.Extension.ToLower())) continue;
+                    if (file.Extension == "" || !(exts + ".").Contains(file.Extension.ToLower() + ".")) continue;
                     dataFiles.Add(file.FullName);
                 }
                 //获取子目录
@@ -679,7 +682,7 @@ namespace oracle {
                 string fileSource = dlg.FileNames[i];
                 FileInfo fi = new FileInfo(fileSource);
                 //创建临时路径
-                string fileName = fi.Name.Replace(fi.Extension, "") + "_(去重复)" + fi.Extension;
+                string fileName = Path.GetFileNameWithoutExtension(fi.Name) + "_(去重复)" + fi.Extension;
                 string fileName2 = fi.FullName.Replace(fi.Name, fileName);
                 //初始化存储的Hashtable数组
                 List<Hashtable> htlist = new List<Hashtable>();
@@ -688,10 +691,10 @@ namespace oracle {
                 Hashtable ht = new Hashtable();
                 long total = 0;
                 long all = 0;
-                // Output first goes to a "_(去重复)" file next to the source, then is renamed to
-                // include the count of kept lines.
-                StreamWriter sw = new StreamWriter(fileName2, true, Encoding.Default);
-                foreach (string l in File.ReadLines(fileSource)) {
+                // Output first goes to a new "_(去重复)" file next to the source, then is renamed to
+                // include the count of kept lines. The source is read in the chosen encoding.
+                StreamWriter sw = new StreamWriter(fileName2, false, Encoding.Default);
+                foreach (string l in File.ReadLines(fileSource, encode)) {
                     all++;
                     string line = l.Trim();
                     //查找是否有当前记录
@@ -731,9 +734,10 @@ namespace oracle {
                     }
                 }
                 sw.Close();
-                //修改文件名
-                string NewName = fi.Name.Replace(fi.Extension, "") + "_[" + total + "条]" + fi.Extension;
+                //修改文件名（同名的旧结果被替换）
+                string NewName = Path.GetFileNameWithoutExtension(fi.Name) + "_[" + total + "条]" + fi.Extension;
                 string newFileName = fi.FullName.Replace(fi.Name, NewName);
+                if (File.Exists(newFileName)) File.Delete(newFileName);
                 File.Move(fileName2, newFileName);
                 // all - total is the number of duplicate lines removed.
                 string newF = string.Format("文件路径：{2}【当前数量:{0}，去重数量：{1}】\r\n\r\n", total, all - total, newFileName);
@@ -807,6 +811,8 @@ namespace oracle {
 
         private void thXlsToTxt(object obj) {
             string file = (string)obj;
+            OleDbConnection conn = null;
+            StreamWriter sw = null;
             try {
                 // Output paths are the source path with its extension swapped. A file that already
                 // has a CSV is skipped, while an old TXT is deleted.
@@ -822,7 +828,7 @@ namespace oracle {
                 }
 
                 string strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Extended Properties=Excel 8.0;";
-                OleDbConnection conn = new OleDbConnection(strConn);
+                conn = new OleDbConnection(strConn);
                 conn.Open();
                 string strExcel = "";
                 // The "Table" restriction lists the sheets of the workbook through Jet.
@@ -832,7 +838,7 @@ namespace oracle {
                 for (int i = 0; i < dt.Rows.Count; i++) {
                     names.Add(dt.Rows[i]["TABLE_NAME"].ToString());
                 }
-                StreamWriter sw = new StreamWriter(csvFile);
+                sw = new StreamWriter(csvFile);
                 foreach (string s in names) {
                     // A ']' in a sheet name is doubled so that it stays inside the brackets.
                     strExcel = "select * from [" + s.Replace("]", "]]") + "]";
@@ -857,6 +863,12 @@ namespace oracle {
                 Log("正在加载：" + file + "...成功导出");
             }
             catch (Exception) {
+                // A partly written CSV is removed so that the next run converts the file again.
+                if (sw != null) {
+                    sw.Close();
+                    File.Delete(Path.ChangeExtension(file, ".csv"));
+                }
+                if (conn != null) conn.Close();
                 Log("正在加载：" + file + "...发生错误");
             }
         }
