@@ -54,7 +54,7 @@ namespace oracle {
             this.labSpeed = new System.Windows.Forms.ToolStripStatusLabel();
             this.labResultTitle = new System.Windows.Forms.ToolStripStatusLabel();
             this.labResult = new System.Windows.Forms.ToolStripStatusLabel();
-            this.labTime22 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.labTimeTitle = new System.Windows.Forms.ToolStripStatusLabel();
             this.labTime = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
             this.labTimeCut = new System.Windows.Forms.ToolStripStatusLabel();
@@ -129,7 +129,7 @@ namespace oracle {
             this.numUp.Name = "numUp";
             this.numUp.Size = new System.Drawing.Size(86, 21);
             this.numUp.TabIndex = 33;
-            this.numUp.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
+            this.numUp.ValueChanged += new System.EventHandler(this.numUp_ValueChanged);
             // 
             // chkFindOne
             // 
@@ -334,7 +334,7 @@ namespace oracle {
             this.labSpeed,
             this.labResultTitle,
             this.labResult,
-            this.labTime22,
+            this.labTimeTitle,
             this.labTime,
             this.toolStripStatusLabel3,
             this.labTimeCut});
@@ -385,11 +385,11 @@ namespace oracle {
             this.labResult.Size = new System.Drawing.Size(27, 17);
             this.labResult.Text = "0条";
             // 
-            // labTime22
+            // labTimeTitle
             // 
-            this.labTime22.Name = "labTime22";
-            this.labTime22.Size = new System.Drawing.Size(92, 17);
-            this.labTime22.Text = "　　所耗时间：";
+            this.labTimeTitle.Name = "labTimeTitle";
+            this.labTimeTitle.Size = new System.Drawing.Size(92, 17);
+            this.labTimeTitle.Text = "　　所耗时间：";
             // 
             // labTime
             // 
@@ -465,8 +465,8 @@ namespace oracle {
             this.Name = "FrmMain";
             this.Text = "文本数据库查询器v2018.9   by 阿明  qq:10000000 （公众号：示例频道）    提示：软件每月优化检索速度、增加新功能和修复bug";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+            this.Load += new System.EventHandler(this.FrmMain_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();
             this.splitContainer1.Panel2.ResumeLayout(false);
@@ -496,7 +496,7 @@ namespace oracle {
         private System.Windows.Forms.ToolStripStatusLabel labStatus;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.ToolStripStatusLabel labResultTitle;
-        private System.Windows.Forms.ToolStripStatusLabel labTime22;
+        private System.Windows.Forms.ToolStripStatusLabel labTimeTitle;
         private System.Windows.Forms.ToolStripProgressBar pbar;
         private System.Windows.Forms.Button btnOpenFolder;
         private System.Windows.Forms.CheckBox cboxRecodcount;

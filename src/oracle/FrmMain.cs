@@ -56,7 +56,7 @@ namespace oracle {
         }
 
         //软件加载完成后事件
-        private void Form1_Load(object sender, EventArgs e) {
+        private void FrmMain_Load(object sender, EventArgs e) {
             //初始化控件自动伸缩属性
             splitContainer1.FixedPanel = FixedPanel.Panel1;
             // The sample text is saved before any edit so the click handler can recognise it.
@@ -558,7 +558,7 @@ namespace oracle {
         }
 
         //窗体关闭事件
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e) {
             // Ends the message loops when the main form closes.
             Application.ExitThread();
             Application.Exit();
@@ -887,7 +887,7 @@ namespace oracle {
             IsFindOne = chkFindOne.Checked;
         }
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e) {
+        private void numUp_ValueChanged(object sender, EventArgs e) {
             fileSeek = (long)numUp.Value;
         }
 
