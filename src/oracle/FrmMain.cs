@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -136,7 +135,7 @@ namespace oracle {
             Thread.Sleep(2000);
             //当程序启动时，自动加载同级目录文件
             dataFiles = new List<string>();
-            ScanFiles(System.Environment.CurrentDirectory, ".txt.sql.csv");
+            ScanFiles(Environment.CurrentDirectory, ".txt.sql.csv");
             IsLoaded = true;
         }
 
@@ -442,7 +441,7 @@ namespace oracle {
             if (IsFileSeek) {
                 // The match position is shown as a percentage of the file. For example, offset
                 // 250,000 in 1,000,000 bytes prints "25.00000".
-                float ff = (float)seek / (float)length * 100;
+                float ff = (float)seek / length * 100;
                 r = "[文件定位：" + ff.ToString("00.00000") + "%]" + r;
             }
             if (IsResultVisual) {
@@ -579,7 +578,7 @@ namespace oracle {
         }
 
         //扫描目录下的文件
-        private void ScanFiles(String folder, string exts) {
+        private void ScanFiles(string folder, string exts) {
             try {
                 DirectoryInfo dir = new DirectoryInfo(folder);
                 // Any error in a folder is swallowed, and that folder's files and subfolders are
@@ -809,8 +808,7 @@ namespace oracle {
             Log("---------------------------------\r\n全部导出完成！");
         }
 
-        private void thXlsToTxt(object obj) {
-            string file = (string)obj;
+        private void thXlsToTxt(string file) {
             OleDbConnection conn = null;
             StreamWriter sw = null;
             try {
@@ -832,7 +830,7 @@ namespace oracle {
                 conn.Open();
                 string strExcel = "";
                 // The "Table" restriction lists the sheets of the workbook through Jet.
-                DataTable dt = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "Table" });
+                DataTable dt = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "Table" });
 
                 List<string> names = new List<string>();
                 for (int i = 0; i < dt.Rows.Count; i++) {
