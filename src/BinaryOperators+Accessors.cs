@@ -183,14 +183,14 @@ public partial class BinaryOperators
             return this.wrapped.ToInt16();
         }
 
-        public override int ToInt322()
+        public override int ToInt32()
         {
-            return this.wrapped.ToInt322();
+            return this.wrapped.ToInt32();
         }
 
-        public override long ToInt642()
+        public override long ToInt64()
         {
-            return this.wrapped.ToInt642();
+            return this.wrapped.ToInt64();
         }
 
         public override byte ToByte()
@@ -303,14 +303,14 @@ public partial class BinaryOperators
             return this.wrapped.ToInt16();
         }
 
-        public override int ToInt322()
+        public override int ToInt32()
         {
-            return this.wrapped.ToInt322();
+            return this.wrapped.ToInt32();
         }
 
-        public override long ToInt642()
+        public override long ToInt64()
         {
-            return this.wrapped.ToInt642();
+            return this.wrapped.ToInt64();
         }
 
         public override byte ToByte()
@@ -476,9 +476,9 @@ public partial class BinaryOperators
             return this.wrapped.ToUInt16();
         }
 
-        public override int ToInt322()
+        public override int ToInt32()
         {
-            return this.wrapped.ToInt322();
+            return this.wrapped.ToInt32();
         }
 
         public override uint ToUInt32()
@@ -486,9 +486,9 @@ public partial class BinaryOperators
             return this.wrapped.ToUInt32();
         }
 
-        public override long ToInt642()
+        public override long ToInt64()
         {
-            return this.wrapped.ToInt642();
+            return this.wrapped.ToInt64();
         }
 
         public override ulong ToUInt64()
@@ -515,11 +515,11 @@ public partial class BinaryOperators
             long value;
             if (IntPtr.Size != 4)
             {
-                value = this.ToInt642();
+                value = this.ToInt64();
             }
             else
             {
-                value = this.ToInt322();
+                value = this.ToInt32();
             }
 
             return new IntPtr(value);
@@ -671,12 +671,12 @@ public partial class BinaryOperators
             return Marshal.ReadInt16(this.address);
         }
 
-        public override int ToInt322()
+        public override int ToInt32()
         {
             return Marshal.ReadInt32(this.address);
         }
 
-        public override long ToInt642()
+        public override long ToInt64()
         {
             return Marshal.ReadInt64(this.address);
         }

@@ -97,12 +97,12 @@ public partial class BinaryOperators
 			return (short)singleValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return (int)singleValue;
 		}
 
-		public override long ToInt642()
+		public override long ToInt64()
 		{
 			return (long)singleValue;
 		}
@@ -214,12 +214,12 @@ public partial class BinaryOperators
 			return (short)doubleValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return (int)doubleValue;
 		}
 
-		public override long ToInt642()
+		public override long ToInt64()
 		{
 			return (long)doubleValue;
 		}
@@ -360,7 +360,7 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -384,7 +384,7 @@ public partial class BinaryOperators
 			return (ushort)shortValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return shortValue;
 		}
@@ -425,7 +425,7 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -449,7 +449,7 @@ public partial class BinaryOperators
 			return ushortValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return ushortValue;
 		}
@@ -490,10 +490,10 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			if (boolValue)
 			{
@@ -527,7 +527,7 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -550,7 +550,7 @@ public partial class BinaryOperators
 			return charValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return charValue;
 		}
@@ -592,7 +592,7 @@ public partial class BinaryOperators
 
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -616,7 +616,7 @@ public partial class BinaryOperators
 			return byteValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return byteValue;
 		}
@@ -653,7 +653,7 @@ public partial class BinaryOperators
 
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -677,7 +677,7 @@ public partial class BinaryOperators
 			return (ushort)sbyteValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return sbyteValue;
 		}
@@ -719,7 +719,7 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int32Value(ToInt322());
+			return new Int32Value(ToInt32());
 		}
 
 		public override sbyte ToSByte()
@@ -742,7 +742,7 @@ public partial class BinaryOperators
 			return (ushort)uintValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return (int)uintValue;
 		}
@@ -783,7 +783,7 @@ public partial class BinaryOperators
 		/// </summary>
 		public override ConvertibleBase AsPrimitive()
 		{
-			return new Int64Value(ToInt642());
+			return new Int64Value(ToInt64());
 		}
 
 		public override sbyte ToSByte()
@@ -806,7 +806,7 @@ public partial class BinaryOperators
 			return (ushort)ulongValue;
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
 			return (int)ulongValue;
 		}
@@ -816,7 +816,7 @@ public partial class BinaryOperators
 			return (uint)ulongValue;
 		}
 
-		public override long ToInt642()
+		public override long ToInt64()
 		{
 			return (long)ulongValue;
 		}
@@ -949,14 +949,14 @@ public partial class BinaryOperators
 			return innerHolder.ToInt16();
 		}
 
-		public override int ToInt322()
+		public override int ToInt32()
 		{
-			return innerHolder.ToInt322();
+			return innerHolder.ToInt32();
 		}
 
-		public override long ToInt642()
+		public override long ToInt64()
 		{
-			return innerHolder.ToInt642();
+			return innerHolder.ToInt64();
 		}
 
 		public override byte ToByte()

@@ -56,8 +56,8 @@ public partial class BinaryOperators
             return (int)result;
         }
 
-        int leftSigned = left.ToInt322();
-        int rightSigned = right.ToInt322();
+        int leftSigned = left.ToInt32();
+        int rightSigned = right.ToInt32();
         // Checked signed subtraction throws on overflow, e.g. int.MinValue - 1; unchecked it wraps
         // to int.MaxValue.
         return checkOverflow ? checked(leftSigned - rightSigned) : leftSigned - rightSigned;
@@ -74,8 +74,8 @@ public partial class BinaryOperators
             return (long)result;
         }
 
-        long leftSigned = left.ToInt642();
-        long rightSigned = right.ToInt642();
+        long leftSigned = left.ToInt64();
+        long rightSigned = right.ToInt64();
         return checkOverflow ? checked(leftSigned - rightSigned) : leftSigned - rightSigned;
     }
 
@@ -111,8 +111,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    int leftValue = left.ToInt322();
-                    int rightValue = right.ToInt322();
+                    int leftValue = left.ToInt32();
+                    int rightValue = right.ToInt32();
                     result = checkOverflow ? checked(leftValue * rightValue) : leftValue * rightValue;
                 }
                 return new Int32Value(result);
@@ -130,8 +130,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    long leftValue = left.ToInt642();
-                    long rightValue = right.ToInt642();
+                    long leftValue = left.ToInt64();
+                    long rightValue = right.ToInt64();
                     result = checkOverflow ? checked(leftValue * rightValue) : leftValue * rightValue;
                 }
                 return new Int64Value(result);
@@ -174,8 +174,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    int leftValue = left.ToInt322();
-                    int rightValue = right.ToInt322();
+                    int leftValue = left.ToInt32();
+                    int rightValue = right.ToInt32();
                     // int.MinValue / -1 throws OverflowException in C# even outside a checked
                     // context.
                     result = leftValue / rightValue;
@@ -193,8 +193,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    long leftValue = left.ToInt642();
-                    long rightValue = right.ToInt642();
+                    long leftValue = left.ToInt64();
+                    long rightValue = right.ToInt64();
                     // long.MinValue / -1 likewise throws OverflowException.
                     result = leftValue / rightValue;
                 }
@@ -236,8 +236,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    int leftValue = left.ToInt322();
-                    int rightValue = right.ToInt322();
+                    int leftValue = left.ToInt32();
+                    int rightValue = right.ToInt32();
                     // int.MinValue % -1 throws OverflowException in C# on the .NET runtime.
                     return new Int32Value(leftValue % rightValue);
                 }
@@ -250,8 +250,8 @@ public partial class BinaryOperators
                 }
                 else
                 {
-                    long leftValue = left.ToInt642();
-                    long rightValue = right.ToInt642();
+                    long leftValue = left.ToInt64();
+                    long rightValue = right.ToInt64();
                     return new Int64Value(leftValue % rightValue);
                 }
             case TypeCode.Single:
@@ -280,9 +280,9 @@ public partial class BinaryOperators
         switch (GetCommonTypeCode(left, right))
         {
             case TypeCode.Int32:
-                return new Int32Value(left.ToInt322() ^ right.ToInt322());
+                return new Int32Value(left.ToInt32() ^ right.ToInt32());
             case TypeCode.Int64:
-                return new Int64Value(left.ToInt642() ^ right.ToInt642());
+                return new Int64Value(left.ToInt64() ^ right.ToInt64());
             case TypeCode.Single:
                 // Exclusive-or is not computed for floating-point operands; the result depends
                 // only on the process bitness, NaN in a 32-bit process and zero in a 64-bit one.
