@@ -236,9 +236,9 @@ public partial class BinaryOperators
             return this.wrapped.ToNativeUInt();
         }
 
-        public override object ConvertTo(Type type, bool flag)
+        public override object ConvertTo(Type type, bool isChecked)
         {
-            return this.wrapped.ConvertTo(type, flag);
+            return this.wrapped.ConvertTo(type, isChecked);
         }
     }
 
@@ -357,9 +357,9 @@ public partial class BinaryOperators
             return this.address;
         }
 
-        public override object ConvertTo(Type type, bool flag)
+        public override object ConvertTo(Type type, bool isChecked)
         {
-            return this.wrapped.ConvertTo(type, flag);
+            return this.wrapped.ConvertTo(type, isChecked);
         }
     }
 
@@ -544,9 +544,9 @@ public partial class BinaryOperators
             return new UIntPtr(value);
         }
 
-        public override object ConvertTo(Type type, bool flag)
+        public override object ConvertTo(Type type, bool isChecked)
         {
-            return this.wrapped.ConvertTo(type, flag);
+            return this.wrapped.ConvertTo(type, isChecked);
         }
     }
 

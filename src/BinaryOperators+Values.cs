@@ -1,7 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Reflection;
-#pragma warning disable
 public partial class BinaryOperators
 {
 	private sealed partial class Int64Value : ConvertibleBase
@@ -192,16 +190,16 @@ public partial class BinaryOperators
 			return doubleValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
 			// Unboxing needs an exact boxed double; a boxed int or float throws
 			// InvalidCastException, unlike the Convert call in SingleValue.
-			doubleValue = (double)rValue;
+			doubleValue = (double)value;
 		}
 
 		public override bool ToBoolean()
 		{
-			return System.Convert.ToBoolean(doubleValue);
+			return Convert.ToBoolean(doubleValue);
 		}
 
 		public override sbyte ToSByte()
@@ -311,10 +309,10 @@ public partial class BinaryOperators
 			return stringValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
 			// Null is kept as null instead of being turned into an empty string by Convert.
-			stringValue = ((rValue != null) ? Convert.ToString(rValue) : null);
+			stringValue = ((value != null) ? Convert.ToString(value) : null);
 		}
 
 		/// <summary>
@@ -517,9 +515,9 @@ public partial class BinaryOperators
 			return charValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			charValue = Convert.ToChar(rValue);
+			charValue = Convert.ToChar(value);
 		}
 
 		/// <summary>
@@ -646,9 +644,9 @@ public partial class BinaryOperators
 			return sbyteValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			sbyteValue = Convert.ToSByte(rValue);
+			sbyteValue = Convert.ToSByte(value);
 		}
 
 		public override ConvertibleBase AsPrimitive()
@@ -772,9 +770,9 @@ public partial class BinaryOperators
 			return ulongValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			ulongValue = Convert.ToUInt64(rValue);
+			ulongValue = Convert.ToUInt64(value);
 		}
 
 		/// <summary>
@@ -846,9 +844,9 @@ public partial class BinaryOperators
 			return objectValue;
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			objectValue = rValue;
+			objectValue = value;
 		}
 
 		/// <summary>
@@ -926,12 +924,12 @@ public partial class BinaryOperators
 		/// The object and its numeric view are replaced together, so the delegating conversions
 		/// below always read the pointer last stored.
 		/// </summary>
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
 			// The raw box is kept as well so GetObject and Duplicate hand back the pointer object
 			// itself rather than its numeric form.
-			boxedValue = rValue;
-			innerHolder = WrapObject(rValue);
+			boxedValue = value;
+			innerHolder = WrapObject(value);
 		}
 
 		public override bool ToBoolean()
@@ -1108,9 +1106,9 @@ public partial class BinaryOperators
 			return wrappedHolder.GetObject();
 		}
 
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			wrappedHolder.SetObject(rValue);
+			wrappedHolder.SetObject(value);
 		}
 
 		/// <summary>
@@ -1151,9 +1149,9 @@ public partial class BinaryOperators
 		/// Writes go to the first holder, and the second is then given the first holder's value as
 		/// it reads after the write, so both stay equal even when the first converts its input.
 		/// </summary>
-		public override void SetObject(object rValue)
+		public override void SetObject(object value)
 		{
-			firstHolder.SetObject(rValue);
+			firstHolder.SetObject(value);
 			secondHolder.SetObject(firstHolder.GetObject());
 		}
 

@@ -89,7 +89,7 @@ public partial class BinaryOperators
         // Pointer.Box wraps the raw address with its pointee type so the result can travel on the
         // stack as an object.
         object boxed = Pointer.Box(address.ToPointer(), targetType);
-        return new BoxedPointer(boxed, source.GetTargetType());
+        return new BoxedPointer(boxed, targetType);
     }
 
     private StackValue Multiply(StackValue left, StackValue right, bool checkOverflow, bool unsigned)
